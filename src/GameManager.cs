@@ -1,0 +1,7 @@
+namespace Z;
+
+public class GameManager
+{
+	public static GameManager Instance = new();
+	public int SelectedVehicle;
+}

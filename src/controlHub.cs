@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class controlHub : MonoBehaviour
+{
+	public bool restartBike;
+}
