@@ -35,11 +35,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Component : Object
-	{
-		public GameObject gameObject;
-		public Transform transform => gameObject.transform;
-	}
+	public class Component : Object { public GameObject gameObject; }
 
 	public class Transform : Component { public Vector3 position; }
 	public class Collider : Component { }
