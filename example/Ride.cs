@@ -64,7 +64,7 @@ public class Ride
 		ride.DriveTo(3, 0, 0);
 		ride.DriveTo(3, 4, 0);
 		ride.Touch("Health");
-		for (int crash = 0; crash < int.Parse(args[1]); crash++)
+		for (int crash = int.Parse(args[1]); crash > 0; crash--)
 			ride.Crash(5);
 		ride.PressRestart();
 		var (pressed, health) = (ride.hub.restartBike, ride.health);
