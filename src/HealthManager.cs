@@ -3,8 +3,8 @@ using UnityEngine;
 
 public class HealthManager : MonoBehaviour
 {
-    private float floatCounter;
-    private float intCounter = 100;
+    private float healthLost;
+    private float health = 100;
     public  Text healthText;
     public  Image healthBar;
     public GameTime _GameTime;
@@ -37,7 +37,7 @@ public class HealthManager : MonoBehaviour
         PlayerPrefs.Save();
 
 
-        if (intCounter <= 0)
+        if (health <= 0)
         {
             Application.LoadLevel(3);
         }
@@ -50,14 +50,14 @@ public class HealthManager : MonoBehaviour
         if (C.relativeVelocity.magnitude > 1)
         {
             Handheld.Vibrate();
-            intCounter -= 5;
+            health -= 5;
             UpdatePercentageOfHealth();
             ScaleBar();
 
-            if (intCounter <= 0)
+            if (health <= 0)
             {
                 Application.LoadLevel(3);
-                intCounter = 0;
+                health = 0;
             }
         }
 
@@ -68,7 +68,7 @@ public class HealthManager : MonoBehaviour
     {
         if (obj.gameObject.tag == "Health")
         {
-            intCounter = intCounter + 10;
+            health = health + 10;
             UpdatePercentageOfHealth();
             ScaleBar();
             _GameTime.levelTimeRemaining += 10f;
@@ -83,9 +83,9 @@ public class HealthManager : MonoBehaviour
         if ((healthBar != null))
         {
             // The bar fills with health lost, not health left: at 85 health it is 0.15 full.
-            floatCounter = 100 - (intCounter);
+            healthLost = 100 - (health);
 
-            healthBar.fillAmount = floatCounter / 100;
+            healthBar.fillAmount = healthLost / 100;
         }
 
     }
@@ -94,7 +94,7 @@ public class HealthManager : MonoBehaviour
     {
         if (healthText)
         {
-            healthText.text = intCounter.ToString() + " %";
+            healthText.text = health.ToString() + " %";
         }
 
     }
