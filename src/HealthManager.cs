@@ -28,8 +28,8 @@ public class HealthManager : MonoBehaviour
 
         // Adds up movement frame by frame, so the distance counts the whole path driven, not the
         // straight line from the start.
-        distanceCovered += Vector3.Distance(carController.gameObject.transform.position, oldPosition);
-        oldPosition = carController.gameObject.transform.position;
+        distanceCovered += Vector3.Distance(carController.position, oldPosition);
+        oldPosition = carController.position;
 
         _text.text = distanceCovered.ToString();
 
@@ -80,10 +80,10 @@ public class HealthManager : MonoBehaviour
 
     void ScaleBar()
     {
-        if ((healthBar != null))
+        if (healthBar != null)
         {
             // The bar fills with health lost, not health left: at 85 health it is 0.15 full.
-            healthLost = 100 - (health);
+            healthLost = 100 - health;
 
             healthBar.fillAmount = healthLost / 100;
         }
